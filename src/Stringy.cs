@@ -71,6 +71,7 @@ public class Stringy : MonoBehaviour
 												q = q.Insert (space, "\n");
 												q = q.Replace ("\n ", "\n");
 												col = c - space;
+												space = c;
 										}
 								} else {
 										space = c;
