@@ -64,13 +64,15 @@ public class Stringy : MonoBehaviour
 										// break.
 										if (col == cols)
 												space = c;
-										if (space > 0 && z == ' ') {
-												// Inserting before the space and then dropping "\n "
-												// swaps the space for a newline, so q keeps the
-												// length of s and index c still lines up.
-												q = q.Insert (space, "\n");
-												q = q.Replace ("\n ", "\n");
-												col = c - space;
+										// A word wider than cols has no space on its line to
+										// break before, so it breaks after itself.
+										if (space < 0 || q [space] == '\n')
+												space = c;
+										if (space > 0 && q [space] == ' ') {
+												// Swapping the space for a newline keeps q the length
+												// of s, so index c still lines up.
+												q = q.Remove (space, 1).Insert (space, "\n");
+												col = c - space - 1;
 												space = c;
 										}
 								} else {
@@ -78,15 +80,14 @@ public class Stringy : MonoBehaviour
 								}
 						}
 						if (z == '\n')
-								col = 0;
+								col = -1;
 						col++;
 						c++;
 				}
 
 				// Breaks the last line if it ran past cols.
-				if (col >= cols && space > 0) {
-						q = q.Insert (space, "\n");
-						q = q.Replace ("\n ", "\n");
+				if (col > cols && space > 0 && q [space] == ' ') {
+						q = q.Remove (space, 1).Insert (space, "\n");
 						col = c - space;
 				}
 

@@ -75,7 +75,11 @@ public class StringyTests
 	[Fact]
 	public void WrapBreaksEachSpaceOnce ()
 	{
-		Assert.Equal ("one two\nthree\nfour five\nsix\nseven", Stringy.Wrap ("one two three four five six seven", 10));
+		Assert.Equal ("one two\nthree four\nfive six\nseven", Stringy.Wrap ("one two three four five six seven", 10));
+		Assert.Equal ("ab\ncccccc\ndd", Stringy.Wrap ("ab\ncccccc dd", 5));
+		Assert.Equal ("cccccc\ndd", Stringy.Wrap ("cccccc dd", 5));
+		Assert.Equal ("ab\ncd\nef", Stringy.Wrap ("ab cd\nef", 3));
+		Assert.Equal ("ab cd\nef gh", Stringy.Wrap ("ab cd\nef gh", 5));
 		Assert.Null (Stringy.Wrap (null, 10));
 	}
 }
