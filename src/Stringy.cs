@@ -100,8 +100,7 @@ public class Stringy : MonoBehaviour
 				if (byID.Count == 0) {
 						XmlDocument doc = new XmlDocument ();
 						doc.LoadXml (GameStrings.text);
-						XmlNodeList level = doc.GetElementsByTagName ("level");
-						LoopNodeList (level);
+						LoopNodeList (doc.GetElementsByTagName ("level"));
 						LoopNodeList (doc.GetElementsByTagName ("section"));
 						LoopNodeList (doc.GetElementsByTagName ("global"));
 						LoopNodeList (doc.GetElementsByTagName ("credits"));
