@@ -52,7 +52,7 @@ public class Stringy : MonoBehaviour
 						return null;
 				}
 
-				string q = s;
+				string wrapped = s;
 				int c = 0;
 				int space = -1;
 				int col = 0;
@@ -66,12 +66,12 @@ public class Stringy : MonoBehaviour
 												space = c;
 										// A word wider than cols has no space on its line to
 										// break before, so it breaks after itself.
-										if (space < 0 || q [space] == '\n')
+										if (space < 0 || wrapped [space] == '\n')
 												space = c;
-										if (space > 0 && q [space] == ' ') {
-												// Swapping the space for a newline keeps q the length
+										if (space > 0 && wrapped [space] == ' ') {
+												// Swapping the space for a newline keeps wrapped the length
 												// of s, so index c still lines up.
-												q = q.Remove (space, 1).Insert (space, "\n");
+												wrapped = wrapped.Remove (space, 1).Insert (space, "\n");
 												col = c - space - 1;
 												space = c;
 										}
@@ -86,12 +86,12 @@ public class Stringy : MonoBehaviour
 				}
 
 				// Breaks the last line if it ran past cols.
-				if (col > cols && space > 0 && q [space] == ' ') {
-						q = q.Remove (space, 1).Insert (space, "\n");
+				if (col > cols && space > 0 && wrapped [space] == ' ') {
+						wrapped = wrapped.Remove (space, 1).Insert (space, "\n");
 						col = c - space;
 				}
 
-				return q;
+				return wrapped;
 		}
 
 		void Awake ()
